@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class AccelerometerCalibrator : MonoBehaviour {
+
+	static Vector3 FirstInput;
+	public static Vector3 CalliberatedInput;
+
+
+	
+	void Start ()
+	{
+		FirstInput = Vector3.zero;
+	}
+	
+	void Update ()
+	{
+		CalliberatedInput = Input.acceleration - FirstInput;
+	}
+
+	public static void Calliberate()
+	{
+		FirstInput = Input.acceleration;
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class velocityMinimizer : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		GetComponent<Rigidbody> ().velocity.Normalize ();
+	}
+	void off()
+	{
+		GetComponent<Rigidbody> ().isKinematic = true;
+		Invoke ("on",0.3f);
+	}
+	void on()
+	{
+		GetComponent<Rigidbody> ().isKinematic = false;
+	}
+}
