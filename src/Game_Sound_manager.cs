@@ -46,8 +46,9 @@ public class Game_Sound_manager : MonoBehaviour {
 	{
 		if(back_sound)
 		{
-			// back_sound is never cleared here, so each frame starts another overlapping one-shot.
+			// Cleared after the first play, so the ambient sound starts once.
 			audiosource.PlayOneShot(environment_sound);
+			back_sound=false;
 		}
 	}
 	public void briefing_voice()

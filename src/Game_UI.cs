@@ -254,6 +254,8 @@ public class Game_UI : MonoBehaviour
 				}
 	        }
 		}
+		cash_amount = GameObject.FindGameObjectWithTag("cash");
+		cash_anim = cash_amount.GetComponent<Animator>();
     }
 
 

@@ -75,7 +75,7 @@ public class Hit_Body_main : AS_BulletHiter {
 							obj1.Score();
 							audiosource.PlayOneShot(hitVoice_head);
 							
-						    PlayerPrefs.SetInt("Total_points1",200);
+						    PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+200);
 						}
 		    }
 	
@@ -94,7 +94,7 @@ public class Hit_Body_main : AS_BulletHiter {
 						RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
 						obj1.Score();
 						audiosource.PlayOneShot(hitVoice_head);
-						PlayerPrefs.SetInt("Total_points1",100);
+						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+100);
 					}
 					}
 				}
@@ -111,7 +111,7 @@ public class Hit_Body_main : AS_BulletHiter {
 														
 						obj1.jeep_distroy_view();					
 						obj1.Score();
-						PlayerPrefs.SetInt("Total_points1",500);
+						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+500);
 					}
 				}
 
@@ -127,7 +127,7 @@ public class Hit_Body_main : AS_BulletHiter {
 
 						obj1.heli_coming();
 						obj1.Score();
-						PlayerPrefs.SetInt("Total_points1",1000);
+						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+1000);
 						if(Application.loadedLevelName=="Scene_2")
 						{
 							Player_Health.check_mission_status = 2;
@@ -144,7 +144,7 @@ public class Hit_Body_main : AS_BulletHiter {
 				RootObject.GetComponent<Enemy_Status> ().ApplyDamage (bullet.Damage, bullet.transform.forward * bullet.HitForce);
 
 				obj1.Score ();
-				PlayerPrefs.SetInt ("Total_points1", 1000);
+				PlayerPrefs.SetInt ("Total_points1", PlayerPrefs.GetInt ("Total_points1") + 1000);
 			}
 		  }
 				if(hit.collider.tag == "DirtAndDust" || hit.collider.tag=="wall")

@@ -53,6 +53,7 @@ namespace UnityEngine
 			Application.loadedLevelName = scene;
 		}
 
+		/// <summary>Input is pressed for the next frame, and reads so until the frame after it.</summary>
 		public static void PressKey(KeyCode key) => keys.Add(key);
 		public static void MouseButton(int button, bool down, Vector3 position)
 		{
@@ -117,7 +118,6 @@ namespace UnityEngine
 					pendingLevel = -1;
 					SceneBuilder?.Invoke(Application.loadedLevelName);
 				}
-				Input.keysDown.Clear(); Input.buttonsDown.Clear(); Input.buttonsUp.Clear();
 			}
 		}
 
