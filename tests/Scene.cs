@@ -95,6 +95,9 @@ static class Scene
 		game.mainCam = camera;
 		game.Wire();
 		foreach (var dialog in game.mission_comp_dia.Concat(game.mission_failed_dia).Append(game.Pause_dia).Append(game.mapCam)) dialog.SetActive(false);
+		foreach (var shot in game.shot) shot.With<Text>();
+		game.playerCam.With<StereoController>();
+		game.gunCam.With<StereoController>();
 		return game;
 	}
 
