@@ -44,6 +44,19 @@ public class MissionTests
 	}
 
 	[Fact]
+	public void Scene_2_gunship_falls_to_one_look_adds_its_points_and_completes_the_mission()
+	{
+		var game = Scene.Mission("Scene_2");
+		Scene.Health(game);
+		var gunship = Scene.Enemy("gunship", 30);
+
+		Host.Step();
+		Assert.True(gunship == null);
+		Assert.Equal(1000, PlayerPrefs.GetInt("Total_points1"));
+		Assert.Equal(2, Player_Health.check_mission_status);
+	}
+
+	[Fact]
 	public void Scene_1_kills_switch_in_the_RPG_type_the_next_order_and_the_jeep_completes_the_mission()
 	{
 		var game = Scene.Mission("Scene_1");
