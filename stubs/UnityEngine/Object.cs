@@ -62,7 +62,6 @@ namespace UnityEngine
 		/// <summary>No parenting here, so this is the object's own state.</summary>
 		public bool activeInHierarchy => activeSelf && !destroyed;
 		public Transform transform => (Transform)components[0];
-		public GameObject gameObject => this;
 
 		public GameObject(string name = "New Game Object")
 		{
@@ -100,7 +99,7 @@ namespace UnityEngine
 		internal GameObject owner;
 		public GameObject gameObject => owner;
 		public Transform transform => owner.transform;
-		public string tag { get => owner.tag; set => owner.tag = value; }
+		public string tag => owner.tag;
 		public override string name { get => owner.name; set => owner.name = value; }
 		public T GetComponent<T>() => owner.GetComponent<T>();
 	}
@@ -109,7 +108,7 @@ namespace UnityEngine
 	{
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.identity;
-		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 eulerAngles => rotation.eulerAngles;
 		public Vector3 forward => rotation * Vector3.forward;
 		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 		/// <summary>Moves in local space.</summary>
