@@ -78,10 +78,11 @@ namespace UnityEngine
 				Input.frameTouches = touches.ToArray(); touches.Clear();
 
 				foreach (var b in Running(false).Where(b => !b.awoken)) { b.awoken = true; b.Send("Awake"); }
-				foreach (var b in Running(false))
+				foreach (var b in All())
 				{
-					if (b.enabled && !b.onEnableCalled) { b.onEnableCalled = true; b.Send("OnEnable"); }
-					else if (!b.enabled) b.onEnableCalled = false;
+					bool on = Live(b, true);
+					if (on && !b.onEnableCalled) b.Send("OnEnable");
+					b.onEnableCalled = on;
 				}
 				foreach (var b in Running(true).Where(b => !b.started)) if (Live(b, true)) { b.started = true; b.Send("Start"); }
 				foreach (var b in Running(true)) if (Live(b, true)) b.Send("Update");
@@ -130,8 +131,9 @@ namespace UnityEngine
 
 		static bool Live(MonoBehaviour b, bool needsEnabled) => b.gameObject.activeInHierarchy && !b.destroyed && (b.enabled || !needsEnabled);
 
-		static List<MonoBehaviour> Running(bool needsEnabled) =>
-			objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => Live(b, needsEnabled)).ToList();
+		static List<MonoBehaviour> All() => objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+
+		static List<MonoBehaviour> Running(bool needsEnabled) => All().Where(b => Live(b, needsEnabled)).ToList();
 
 		static void Kill(Object o)
 		{
