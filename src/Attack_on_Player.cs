@@ -632,6 +632,7 @@ public class Attack_on_Player : MonoBehaviour {
                     {
                         check_fire = false;
                         start_fire = true;
+                        nav_Agent.Resume();
                         nav_Agent.speed = 10;
                         check_position = 0;
                     }
@@ -642,6 +643,7 @@ public class Attack_on_Player : MonoBehaviour {
                     {
                         check_fire = false;
                         start_fire = true;
+                        nav_Agent.Resume();
                         nav_Agent.speed = 10;
                         check_position = 0;
                     }
@@ -652,6 +654,7 @@ public class Attack_on_Player : MonoBehaviour {
                     {
                         check_fire = false;
                         start_fire = true;
+                        nav_Agent.Resume();
                         nav_Agent.speed = 10;
                         check_position = 0;
                     }

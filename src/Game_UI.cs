@@ -986,7 +986,7 @@ public class Game_UI : MonoBehaviour
     public void Home_btn()
     {
 		Time.timeScale = 1;
-		Application.LoadLevel(5);
+		Application.LoadLevel("Level_Selection");
     }
 
     public void Restart_level()

@@ -33,6 +33,7 @@ public class Gun_Selection : MonoBehaviour {
         cash_amount.GetComponent<Text>().text = "$ "+PlayerPrefs.GetInt("Total_points1");
         if (PlayerPrefs.GetInt("Gun_1") == 1)
         {
+            gun_num = 1;
             buy_btn.SetActive(false);
             next_btn.SetActive(true);
             lock_img1.SetActive(false);

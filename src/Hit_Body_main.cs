@@ -68,7 +68,7 @@ public class Hit_Body_main : AS_BulletHiter {
 			test_shot[0].Rebind();
 			test_shot[1].Rebind();
 				Game_UI.score = Game_UI.score + 1;
-				Attack_on_Player.alert=false;
+				Attack_on_Player.get_Alert=false;
 						if(RootObject.GetComponent<Enemy_Status>())
 						{
 							RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
@@ -83,10 +83,11 @@ public class Hit_Body_main : AS_BulletHiter {
 		         {	
 					print ("Tag : " + hit.collider.tag);
 					
-					Attack_on_Player.alert=false;
+					Attack_on_Player.get_Alert=false;
 					number_of_shoot = number_of_shoot+1;
 					if(number_of_shoot ==2)
 					{
+					number_of_shoot = 0;
 					Game_UI.score = Game_UI.score +1;
 					
 					if(RootObject.GetComponent<Enemy_Status>())
@@ -150,7 +151,7 @@ public class Hit_Body_main : AS_BulletHiter {
 				if(hit.collider.tag == "DirtAndDust" || hit.collider.tag=="wall")
 				{
 					print ("Tag : " + hit.collider.tag);
-					Attack_on_Player.alert=false;
+					Attack_on_Player.get_Alert=false;
 					Attack_on_Player.is_run=false;
 				}
 

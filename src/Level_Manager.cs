@@ -187,7 +187,7 @@ public class Level_Manager : MonoBehaviour
 	public void Level_selection()
 	{
 		
-		Application.LoadLevel (5);
+		Application.LoadLevel ("Level_Selection");
 		Time.timeScale= 1;
 	}
 	

@@ -46,6 +46,7 @@ public class Player_Health : MonoBehaviour {
 	{
 		check_mission_status = 0;
 		check_health = 1f;
+		Time.timeScale = 1;
 		all_sounds = GameObject.FindGameObjectsWithTag ("Cams");
 		cardboard = GameObject.Find ("Cardboard");
 		gunHanddle = GameObject.Find("Player").GetComponent<GunHanddle>();

@@ -134,8 +134,7 @@ public class play_pause_Game : MonoBehaviour {
 
     public void main_menu()
     {
-        // Loads by build index, not by level name.
-        Application.LoadLevel(1);
+        Application.LoadLevel(6);
     }
 
     public void show_ads()

@@ -7,13 +7,23 @@ public class FPSInputController : MonoBehaviour
 	public static bool firstFire;
 	public float zoom_fov = 20;
 	float normal_fov;
+	bool zoomed;
 
-	/// <summary>Toggles the zoom, narrowing or restoring the main camera's field of view.</summary>
+	/// <summary>Toggles the zoom.</summary>
 	public void zoombtnpress()
 	{
-		Camera cam = Camera.main;
 		check_zoom = !check_zoom;
-		if (check_zoom)
+		Update();
+	}
+
+	/// <summary>Narrows the main camera's field of view while check_zoom is set, and restores it once the flag is cleared.</summary>
+	void Update()
+	{
+		if (check_zoom == zoomed)
+			return;
+		Camera cam = Camera.main;
+		zoomed = check_zoom;
+		if (zoomed)
 		{
 			normal_fov = cam.fieldOfView;
 			cam.fieldOfView = zoom_fov;

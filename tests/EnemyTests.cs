@@ -30,6 +30,10 @@ public class EnemyTests
 		Assert.True(soldier.check_fire);
 		Assert.Equal("Shot_Rifle0", model.playing);
 		Assert.True(soldier.health_bar[0].fillAmount < 1);
+		Host.Run(16);
+		Assert.True(Vector3.Distance(soldier.transform.position, soldier.target[3].position) < 1.6f);
+		Host.Run(3);
+		Assert.True(Vector3.Distance(soldier.transform.position, soldier.target[3].position) > 4);
 	}
 
 	[Fact]
@@ -59,7 +63,8 @@ public class EnemyTests
 		Host.Run(1);
 		Assert.False(first.check_fire);
 
-		Attack_on_Player.get_Alert = false;
+		Scene.Enemy("wall", 5);
+		game.player.GetComponent<GunHanddle>().Shoot();
 		Host.Run(0.6f);
 		Assert.True(first.check_fire);
 		Assert.False(second.check_fire);

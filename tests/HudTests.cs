@@ -106,12 +106,12 @@ public class HudTests
 		game.Next_level();
 		Host.Step();
 		Assert.Equal(6, Application.loadedLevel);
-		pause.main_menu();
-		Host.Step();
-		Assert.Equal(1, Application.loadedLevel);
 		game.Home_btn();
 		Host.Step();
-		Assert.Equal(5, Application.loadedLevel);
+		Assert.Equal("Level_Selection", Application.loadedLevelName);
+		pause.main_menu();
+		Host.Step();
+		Assert.Equal(6, Application.loadedLevel);
 
 		Scene.Obj("Back").With<Back_to_menu>();
 		Host.PressKey(KeyCode.Escape);
@@ -188,6 +188,14 @@ public class HudTests
 		Assert.True(FPSInputController.check_zoom);
 		Assert.Equal(20, Camera.main.fieldOfView);
 		game.checkCamZoom();
+		Assert.False(FPSInputController.check_zoom);
+		Assert.Equal(60, Camera.main.fieldOfView);
+
+		game.checkCamZoom();
+		Host.PressKey(KeyCode.Escape);
+		Host.Step();
+		Host.PressKey(KeyCode.Escape);
+		Host.Step(2);
 		Assert.False(FPSInputController.check_zoom);
 		Assert.Equal(60, Camera.main.fieldOfView);
 	}

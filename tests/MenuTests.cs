@@ -60,7 +60,7 @@ public class MenuTests
 		}
 		menu.Level_selection();
 		Host.Step();
-		Assert.Equal(5, Application.loadedLevel);
+		Assert.Equal("Level_Selection", Application.loadedLevelName);
 	}
 
 	[Fact]

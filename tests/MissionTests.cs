@@ -25,6 +25,7 @@ public class MissionTests
 		var game = Scene.Mission("Scene_1");
 		Scene.Health(game);
 		var body = Scene.Enemy("Body", 10);
+		var second = Scene.Enemy("Body", 10, x: 50);
 
 		Host.Step();
 		Assert.False(body == null);
@@ -33,13 +34,16 @@ public class MissionTests
 		Assert.True(body == null);
 		Assert.Equal(1, Game_UI.score);
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_points1"));
+		second.At(0, 0, 10);
+		Host.Step(2);
+		Assert.True(second == null);
 
 		var wall = Scene.Enemy("wall", 10);
 		Host.Step();
 		Assert.True(Attack_on_Player.is_run);
 		game.player.GetComponent<GunHanddle>().Shoot();
 		Assert.False(Attack_on_Player.is_run);
-		Assert.False(Attack_on_Player.alert);
+		Assert.False(Attack_on_Player.get_Alert);
 		Assert.False(wall == null);
 	}
 
@@ -87,8 +91,11 @@ public class MissionTests
 		Host.Step(131);
 		Assert.True(health.mission_comp_dia[0].activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Host.SceneBuilder = _ => Scene.Health(Scene.Mission());
 		Host.Run(4.1f);
 		Assert.Equal("Scene_2", Application.loadedLevelName);
+		Host.Step();
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

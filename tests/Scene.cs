@@ -79,6 +79,12 @@ static class Scene
 	public static Game_UI Mission(string scene)
 	{
 		Load(scene);
+		return Mission();
+	}
+
+	/// <summary>The mission's objects, in the scene now loaded.</summary>
+	public static Game_UI Mission()
+	{
 		Obj("Game_play"); Obj("Game_play1"); Obj("Cardboard");
 		var cash = Obj("Cash", "cash");
 		cash.With<Text>();

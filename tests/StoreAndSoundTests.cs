@@ -53,8 +53,9 @@ public class StoreAndSoundTests
 	public void Without_enough_cash_the_purchase_leaves_cash_and_lock_and_an_owned_gun_needs_no_purchase()
 	{
 		var store = Store(48999);
-		PlayerPrefs.SetInt("Gun_3", 3);
+		PlayerPrefs.SetInt("Gun_1", 1);
 		Host.Step();
+		Assert.Equal(1, Gun_Selection.gun_num);
 
 		store.third_gun();
 		store.purchase_gun();
@@ -63,7 +64,7 @@ public class StoreAndSoundTests
 		Assert.Equal(0, PlayerPrefs.GetInt("Gun_2"));
 		Assert.True(locks[2].activeSelf);
 
-		store.fourth_gun();
+		store.second_gun();
 		Assert.False(store.buy_btn.activeSelf);
 		Assert.Equal("", store.cash_txt.text);
 	}
