@@ -6,7 +6,6 @@ public class AdsManager
 	static AdsManager shared;
 	public string admobIntertitialID;
 	public string UnityAdsId;
-	public bool banner_showing;
 
 	public static AdsManager SharedObject()
 	{
@@ -21,13 +20,11 @@ public class AdsManager
 
 	public void ShowBanner()
 	{
-		banner_showing = true;
 		Debug.Log("AdsManager.ShowBanner");
 	}
 
 	public void HideBanner()
 	{
-		banner_showing = false;
 		Debug.Log("AdsManager.HideBanner");
 	}
 

@@ -13,7 +13,7 @@ public class SplashTests
 
 		Host.Step();
 		Assert.Equal("AdsManager.Initialize", Host.Log[0].Split(' ')[0]);
-		Assert.True(AdsManager.SharedObject().banner_showing);
+		Assert.Equal(1, Scene.Count("AdsManager.ShowBanner"));
 		Host.Run(1.9f);
 		Assert.Equal(0, Scene.Count("AdsManager.ShowAdmobInterstitial"));
 		Host.Run(0.2f);
