@@ -284,7 +284,7 @@ public class Attack_on_Player : MonoBehaviour {
 				
 
 			// this code will be run on level 4
-			if (Application.loadedLevelName == "Scene_4") {
+			else if (Application.loadedLevelName == "Scene_4") {
 				Vector3 direction = transform.TransformDirection (Vector3.forward) * 50;
 				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
 				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
@@ -294,6 +294,7 @@ public class Attack_on_Player : MonoBehaviour {
 						Player_Health.check_health = Player_Health.check_health - 0.05f;
 						health_bar [0].fillAmount = Player_Health.check_health;
 						health_bar [1].fillAmount = Player_Health.check_health;
+						audiosource.PlayOneShot (bullet_hit_player);// to play hitting sound
 						health_percent = (Player_Health.check_health * 1f) * 100f;
 						health_percent = (int)health_percent;
 
@@ -341,7 +342,7 @@ public class Attack_on_Player : MonoBehaviour {
 			}
 
 			// this code will be run on level 5
-			if (Application.loadedLevelName == "Scene_5") {
+			else if (Application.loadedLevelName == "Scene_5") {
 				Vector3 direction = transform.TransformDirection (Vector3.forward) * 50;
 				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
 				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
@@ -954,13 +955,13 @@ public class Attack_on_Player : MonoBehaviour {
     {
         if (radar_Cam.activeInHierarchy == true)
         {
-            Vector3 screenPos1 = Camera.current.GetComponent<Camera>().WorldToScreenPoint(enemy_target.transform.position);
+            Vector3 screenPos1 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(enemy_target.transform.position);
             GUI.DrawTexture(new Rect(screenPos1.x - enemy_pointer.width / 4.1f, Screen.height - screenPos1.y - enemy_pointer.height / 4.1f,
             enemy_pointer.width * 0.65f, enemy_pointer.height * 0.65f), enemy_pointer);
 
             if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3")
             {
-                Vector3 screenPos2 = Camera.current.GetComponent<Camera>().WorldToScreenPoint(player_target.transform.position);
+                Vector3 screenPos2 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(player_target.transform.position);
                 GUI.DrawTexture(new Rect(screenPos2.x - player_pointer.width / 4.3f, Screen.height - screenPos2.y - player_pointer.height / 4.3f,
                     player_pointer.width * 0.65f, player_pointer.height * 0.65f), player_pointer);
             }

@@ -1086,7 +1086,7 @@ public class Game_UI : MonoBehaviour
 		Time.timeScale = 1;
 		}
 		
-		if(Application.loadedLevel == 4)
+		if(Application.loadedLevel == 4 || Application.loadedLevel == 5)
 		{
 			Application.LoadLevel(6);
 		Time.timeScale = 1;
@@ -1247,11 +1247,15 @@ public class Game_UI : MonoBehaviour
 			zoomSlider.SetActive(false);
 			Radar_btn.SetActive(false);
 		  player.GetComponent<RadarSystem>().enabled = false;
+		 if(isHeli == true)
+		 {
 		 player.transform.position = player_position;
 		  player.GetComponent<FPSController>().minimumY = 1;
 		 Invoke("machine_gun_active",1.6f);
 		 Invoke("message_active",4f);
 		 Invoke("message_deactive",13f);
+		 isHeli = false;
+		 }
 		 check_fade++;
 			if(check_fade > 130)
 			{

@@ -92,6 +92,11 @@ public class Gun_Selection : MonoBehaviour {
             reload_time.GetComponent<Image>().fillAmount = 0.4f;
             fireRate.GetComponent<Image>().fillAmount = 0.6f;
         }
+        if(gun_num==1) second_gun();
+        if(gun_num==2) third_gun();
+        if(gun_num==3) fourth_gun();
+        if(gun_num==4) fifth_gun();
+        if(gun_num==5) sixth_gun();
 	}
 	
 	// Update is called once per frame
@@ -113,6 +118,7 @@ public class Gun_Selection : MonoBehaviour {
         All_guns[3].SetActive(false);
         All_guns[4].SetActive(false);
         All_guns[5].SetActive(false);
+        guns_anim[0].enabled = true;
 
         muzzle_flash[1].SetActive(false);
         muzzle_flash[2].SetActive(false);
@@ -152,6 +158,7 @@ public class Gun_Selection : MonoBehaviour {
         All_guns[5].SetActive(false);
 
         guns_anim[0].enabled = false;
+        guns_anim[1].enabled = true;
         muzzle_flash[0].SetActive(false);
         muzzle_flash[2].SetActive(false);
         muzzle_flash[3].SetActive(false);
@@ -190,6 +197,7 @@ public class Gun_Selection : MonoBehaviour {
 
         guns_anim[0].enabled = false;
         guns_anim[1].enabled = false;
+        guns_anim[2].enabled = true;
         muzzle_flash[0].SetActive(false);
         muzzle_flash[1].SetActive(false);
         muzzle_flash[3].SetActive(false);
@@ -229,6 +237,7 @@ public class Gun_Selection : MonoBehaviour {
         guns_anim[0].enabled = false;
         guns_anim[1].enabled = false;
         guns_anim[2].enabled = false;
+        guns_anim[3].enabled = true;
         muzzle_flash[0].SetActive(false);
         muzzle_flash[1].SetActive(false);
         muzzle_flash[2].SetActive(false);
@@ -269,6 +278,7 @@ public class Gun_Selection : MonoBehaviour {
         guns_anim[1].enabled = false;
         guns_anim[2].enabled = false;
         guns_anim[3].enabled = false;
+        guns_anim[4].enabled = true;
         muzzle_flash[0].SetActive(false);
         muzzle_flash[1].SetActive(false);
         muzzle_flash[2].SetActive(false);

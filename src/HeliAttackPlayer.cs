@@ -50,9 +50,9 @@ public class HeliAttackPlayer : MonoBehaviour {
 			muzzle[0].SetActive(true);
 			muzzle[1].SetActive(true);
 			t = Time.time;
-			Vector3 fwd = transform.TransformDirection(direction)*10;
+			Vector3 fwd = direction*10;
 			Debug.DrawRay(bullet_clone.transform.position,fwd, Color.green);
-			Debug.DrawRay(bullet_clone1.transform.position,fwd, Color.green);
+			Debug.DrawRay(bullet_clone1.transform.position,direction1*10, Color.green);
 			
 			if (Physics.Raycast(bullet_clone.transform.position,direction, out hit, 100))
 			{
@@ -64,47 +64,47 @@ public class HeliAttackPlayer : MonoBehaviour {
 					audiosource.PlayOneShot(bullet_hit_player);
 					health_percent = (Player_Health.check_health *1f)*100f;
 					health_percent = (int)health_percent; 
-					if(health_percent ==98)
+					if(health_percent <=98)
 					{
 						check_percent= 90;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent ==95)
+					if(health_percent <=95)
 					{
 						check_percent= 85;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent ==92)
+					if(health_percent <=92)
 					{
 						check_percent= 70;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent ==88)
+					if(health_percent <=88)
 					{
 						check_percent= 55;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent==83)
+					if(health_percent<=83)
 					{
 						check_percent = 35;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent==79)
+					if(health_percent<=79)
 					{
 						check_percent =25;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-				   if(health_percent==75)
+				   if(health_percent<=75)
 					{
 						check_percent =20;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-				   if(health_percent==73) 
+				   if(health_percent<=73) 
 					{
 						check_percent =10;
 						health_percentage.text = ""+check_percent + "%";  
 					}
-					if(health_percent==69) 
+					if(health_percent<=69) 
 					{
 						check_percent =0;
 						health_percentage.text = ""+check_percent +"%";  

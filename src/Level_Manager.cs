@@ -199,6 +199,9 @@ public class Level_Manager : MonoBehaviour
 	{
 		
 		Time.timeScale = 1; 
+		show_dia = false;
+		play_pause_Game.hide_crosshair = false;
+		play_pause_Game.health_paused = false;
 		exit_dia.SetActive (false);
 		All_buttons.SetActive (true);
 	}

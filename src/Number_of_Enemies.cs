@@ -106,7 +106,7 @@ public class Number_of_Enemies : MonoBehaviour {
 				Attack_on_Player.alert = true;
 				Attack_on_Player.get_Alert = false;
 				health.fillAmount = Player_Health.check_health;
-				Enemy_5.SetActive(false);
+				if (Enemy_5 != null) Enemy_5.SetActive(false);
 				Enemy_17.SetActive(true);
 				Enemy_18.SetActive(true);
 				Enemy_19.SetActive(true);
@@ -143,7 +143,7 @@ public class Number_of_Enemies : MonoBehaviour {
 			}
 			if (Enemy_1 ==null && Enemy_2 == null && Enemy_3 == null && Enemy_4 ==null && Enemy_5 == null) {
 				check_bomb =2;
-				check_bomb_btn =1;
+				if (check_bomb_btn==0) check_bomb_btn =1;
 				if (check_bomb_btn==1) {
 					bomb_btn.GetComponent<CanvasGroup>().alpha = 1;
 					

@@ -93,9 +93,13 @@ public class Player_Health : MonoBehaviour {
 				Application.LoadLevel(4);
 				PlayerPrefs.SetString("which_level", "Scene_4");
 			}
+			if(Application.loadedLevel == 5){
+				Application.LoadLevel(5);
+				PlayerPrefs.SetString("which_level", "Scene_5");
+			}
 			restart_level = true;
 		}
-		// Scene 4 leads to scene 6, which the saved name marks as the main menu.
+		// Scenes 4 and 5 lead to scene 6, which the saved name marks as the main menu.
 		if (auto_next_level && Time.realtimeSinceStartup > endtime_of_level + 4 && Next_level == false) {
 			if(Application.loadedLevel == 1){
 				Application.LoadLevel(2);
@@ -112,7 +116,7 @@ public class Player_Health : MonoBehaviour {
 				Time.timeScale=1;
 				PlayerPrefs.SetString("which_level", "Scene_4");
 			}
-			if(Application.loadedLevel == 4){
+			if(Application.loadedLevel == 4 || Application.loadedLevel == 5){
 				Application.LoadLevel(6);
 				Time.timeScale=1;
 				PlayerPrefs.SetString("which_level", "Main_Menu_Scene");

@@ -26,6 +26,7 @@ public class Radar_pointer : MonoBehaviour {
 	void Update()
 	{
 		for (int i = 0; i < Radar_objects.Count; i++) {
+			if(track_objects[i] != null) Radar_objects[i].transform.position = track_objects[i].transform.position;
 			// Beyond switch_distance the edge marker moves to the Radar layer and the in-range
 			// marker is hidden. Within range the layers swap back.
 			if(Vector3.Distance(Radar_objects[i].transform.position,transform.position) > switch_distance){

@@ -113,10 +113,33 @@ public class play_pause_Game : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only the flags, timeScale, ActionCam and the dialog are restored here.
+    /// Brings back what pauseGame stopped: the flags, timeScale, ActionCam, sound as the saved
+    /// setting has it, the controls, the Cardboard view, the radar and the aim; closes the dialog.
     /// </summary>
     public void playGame()
     {
+        foreach (GameObject sound in all_sounds)
+        {
+            sound.GetComponent<AudioListener>().enabled = PlayerPrefs.GetInt("sound") != 1;
+        }
+
+        if(Application.loadedLevelName == "Scene_2")
+        {
+            foreach (GameObject sound in gameplay_music)
+            {
+                sound.GetComponent<AudioSource>().enabled = PlayerPrefs.GetInt("sound") != 1;
+            }
+        }
+
+        Radar_btn.SetActive(true);
+        playerCam.GetComponent<StereoController>().enabled = true;
+        gunCam.GetComponent<StereoController>().enabled = true;
+        cardboard.SetActive(true);
+        aim[0].SetActive(true);
+        aim[1].SetActive(true);
+        Gameplay_control.SetActive(true);
+        Gameplay_control1.SetActive(true);
+        player.GetComponent<RadarSystem>().enabled = true;
         hide_crosshair = false;
         health_paused = false;
         shake_cam = false;

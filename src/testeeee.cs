@@ -11,7 +11,7 @@ public class testeeee : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		transform.position = new Vector3 (Mathf.Lerp(minimum,maximum,Time.deltaTime*5),0,0);
+		transform.position = new Vector3 (Mathf.Lerp(minimum,maximum,Time.time*5),0,0);
 		print ("" + transform.position.x);
 	}
 	

@@ -50,7 +50,9 @@ public class EnemyTests
 		Assert.True(soldier.check_fire);
 		Assert.False(soldier.enemy.GetComponent<Enemy_Movement>().enabled);
 		Assert.InRange(soldier.enemy.transform.position.z, 19, 20);
-		Assert.True(soldier.health_bar[0].fillAmount < 1);
+		int hits = soldier.GetComponent<AudioSource>().played.Count;
+		Assert.True(hits > 0);
+		Assert.Equal(1 - 0.05f * hits, soldier.health_bar[0].fillAmount, 3);
 	}
 
 	[Fact]
@@ -166,6 +168,15 @@ public class EnemyTests
 		Object.Destroy(waves.enemy2);
 		Host.Step(2);
 		Assert.True(waves.enemy4.activeSelf && waves.enemy5.activeSelf);
+
+		Scene.Load("Scene_2");
+		waves = Scene.Obj("Waves").With<Number_of_Enemies>().Wire();
+		waves.Enemy_17.SetActive(false);
+		foreach (var enemy in new[] { waves.Enemy_5, waves.Enemy_11, waves.Enemy_12, waves.Enemy_13 }) Object.Destroy(enemy);
+		Host.Step(2);
+		foreach (var enemy in new[] { waves.Enemy_14, waves.Enemy_15, waves.Enemy_16 }) Object.Destroy(enemy);
+		Host.Step(2);
+		Assert.True(waves.Enemy_17.activeSelf);
 
 		Scene.Load("Scene_4");
 		waves = Scene.Obj("Waves").With<Number_of_Enemies>().Wire();

@@ -9,6 +9,7 @@ public class HudTests
 	public void Scene_5_cleared_spots_show_the_bomb_button_and_the_fourth_bomb_completes_with_the_reward()
 	{
 		var game = Scene.Mission("Scene_5");
+		var health = Scene.Health(game);
 		var cash = GameObject.FindGameObjectWithTag("cash");
 		cash.GetComponent<Text>().enabled = false;
 		foreach (var bomb in game.bomb_planted) bomb.SetActive(false);
@@ -27,6 +28,12 @@ public class HudTests
 		Assert.True(game.bomb_planted[1].activeSelf);
 		Host.Run(5.1f);
 		Assert.Equal(0, game.bomb_btn.GetComponent<CanvasGroup>().alpha);
+		foreach (var enemy in new[] { waves.Enemy_1, waves.Enemy_2, waves.Enemy_3, waves.Enemy_4, waves.Enemy_5 }) Object.Destroy(enemy);
+		Host.Step(2);
+		Assert.Equal(2, Number_of_Enemies.check_bomb);
+		game.which_bomb_planted();
+		Host.Run(5.1f);
+		Assert.Equal(0, game.bomb_btn.GetComponent<CanvasGroup>().alpha);
 
 		foreach (var enemy in enemies) Object.Destroy(enemy);
 		Host.Step(2);
@@ -38,6 +45,10 @@ public class HudTests
 		Assert.True(cash.GetComponent<Text>().enabled);
 		Assert.Equal(1, cash.GetComponent<Animator>().rebinds);
 		Assert.Equal(2, Player_Health.check_mission_status);
+		Host.Step(131);
+		Assert.True(health.mission_comp_dia[0].activeSelf);
+		Host.Run(4.1f);
+		Assert.Equal(6, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -70,6 +81,7 @@ public class HudTests
 	{
 		var game = Scene.Mission("Scene_1");
 		var cardboard = GameObject.Find("Cardboard");
+		var listener = Scene.Obj("Camera", "Cams").With<AudioListener>();
 		var pause = Scene.Obj("Pause").With<play_pause_Game>();
 		pause.gameObject.With<AudioSource>();
 		pause.player = game.player;
@@ -90,6 +102,8 @@ public class HudTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(pause.dialog.activeSelf);
 		Assert.False(play_pause_Game.hide_crosshair);
+		Assert.True(cardboard.activeSelf && pause.Radar_btn.activeSelf && pause.aim[0].activeSelf && GameObject.Find("Game_play").activeSelf);
+		Assert.True(listener.enabled && game.player.GetComponent<RadarSystem>().enabled && game.playerCam.GetComponent<StereoController>().enabled);
 	}
 
 	[Fact]
@@ -117,6 +131,10 @@ public class HudTests
 		Host.PressKey(KeyCode.Escape);
 		Host.Step();
 		Assert.Equal("Main_Menu_Scene", Application.loadedLevelName);
+
+		Scene.Mission("Scene_5").Next_level();
+		Host.Step();
+		Assert.Equal(6, Application.loadedLevel);
 	}
 
 	[Fact]
@@ -157,6 +175,10 @@ public class HudTests
 		Assert.Equal(4, markers.Length);
 		Assert.Equal(new[] { 8, 9, 9, 8 }, markers.Select(m => m.layer));
 		Assert.Equal(new Vector3(0, 0, 50), markers[3].transform.position);
+		radar.track_objects[1].At(0, 0, 20);
+		Host.Step();
+		Assert.Equal(new Vector3(0, 0, 20), markers[2].transform.position);
+		Assert.Equal(8, markers[2].layer);
 	}
 
 	[Fact]

@@ -113,6 +113,9 @@ public class MissionTests
 		Host.Run(1.7f);
 		Assert.True(game.Heli[2].activeSelf);
 		Assert.Equal(6, game.player.GetComponent<GunHanddle>().current_gun);
+		game.player.At(0, 50, 0);
+		Host.Step();
+		Assert.Equal(new Vector3(0, 50, 0), game.player.transform.position);
 	}
 
 	[Fact]
@@ -134,14 +137,24 @@ public class MissionTests
 		Host.Run(2.1f);
 		Assert.InRange(health.health.fillAmount, 0.1f, 0.92f);
 		Assert.Equal(health.health.fillAmount, game.score_bar[0].fillAmount);
+		Assert.Equal("35%", attack.health_percentage.text);
 		Host.Run(30);
 		Assert.Equal(0, health.health.fillAmount);
+		Assert.Equal("0%", attack.health_percentage.text);
 		Assert.True(game.mission_failed_dia[0].activeSelf);
 		Assert.Equal(0, Time.timeScale);
 		Host.Run(4.1f);
 		Assert.True(game == null);
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal("Scene_2", PlayerPrefs.GetString("which_level"));
+
+		game = Scene.Mission("Scene_5");
+		health = Scene.Health(game);
+		Host.Step();
+		health.health.fillAmount = 0;
+		Host.Run(4.1f);
+		Assert.True(game == null);
+		Assert.Equal("Scene_5", PlayerPrefs.GetString("which_level"));
 	}
 
 	[Fact]

@@ -53,6 +53,7 @@ public class SmallTests
 		Host.Run(1);
 		Assert.InRange(hud.transform.eulerAngles.y, 110, 150);
 		Assert.InRange(hud.transform.position.x, 4.9f, 5);
+		Assert.Equal(20, lerp.transform.position.x);
 	}
 
 	[Fact]
@@ -75,6 +76,9 @@ public class SmallTests
 		Assert.True(body.GetComponent<Rigidbody>().isKinematic);
 		Host.Run(0.35f);
 		Assert.False(body.GetComponent<Rigidbody>().isKinematic);
+		body.GetComponent<Rigidbody>().AddForce(new Vector3(3, 4, 0));
+		Host.Step();
+		Assert.Equal(new Vector3(0.6f, 0.8f, 0), body.GetComponent<Rigidbody>().velocity);
 	}
 
 	[Fact]

@@ -32,6 +32,10 @@ public class StoreAndSoundTests
 		Host.Step();
 		Assert.False(locks[3].activeSelf);
 		Assert.True(locks[1].activeSelf);
+		Assert.Equal(3, Gun_Selection.gun_num);
+		Assert.True(store.All_guns[3].activeSelf);
+		Assert.False(store.All_guns[0].activeSelf);
+		Assert.Equal(0.8f, GameObject.FindGameObjectWithTag("clip").GetComponent<Image>().fillAmount);
 
 		store.second_gun();
 		Assert.Equal("$  27000", Text("amount"));

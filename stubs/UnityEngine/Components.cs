@@ -48,7 +48,8 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		/// <summary>A property, as in Unity: a change to the returned copy leaves the body's velocity as it was.</summary>
+		public Vector3 velocity { get; set; }
 		public bool isKinematic;
 		public void AddForce(Vector3 force) => velocity += force;
 	}
@@ -112,20 +113,19 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 
-		static Camera Active(bool mainOnly)
-		{
-			foreach (var o in Host.objects)
-			{
-				var camera = o.GetComponent<Camera>();
-				if (o.activeInHierarchy && camera != null && camera.enabled && (!mainOnly || o.tag == "MainCamera")) return camera;
-			}
-			return null;
-		}
-
 		/// <summary>The enabled camera tagged MainCamera.</summary>
-		public static Camera main => Active(true);
-		/// <summary>The camera that renders: the main one, else the first enabled one.</summary>
-		public static Camera current => main ?? Active(false);
+		public static Camera main
+		{
+			get
+			{
+				foreach (var o in Host.objects)
+				{
+					var camera = o.GetComponent<Camera>();
+					if (o.activeInHierarchy && camera != null && camera.enabled && o.tag == "MainCamera") return camera;
+				}
+				return null;
+			}
+		}
 
 		float Focal => Screen.height / 2f / (float)Math.Tan(fieldOfView * Mathf.Deg2Rad / 2);
 

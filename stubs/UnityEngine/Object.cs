@@ -76,7 +76,12 @@ namespace UnityEngine
 			components.Add(component);
 		}
 
-		public void SetActive(bool value) => activeSelf = value;
+		/// <summary>On a destroyed object it throws, as in Unity.</summary>
+		public void SetActive(bool value)
+		{
+			if (destroyed) throw new MissingReferenceException("The object of type 'GameObject' has been destroyed but you are still trying to access it.");
+			activeSelf = value;
+		}
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -193,6 +198,11 @@ namespace UnityEngine
 			resumeAt = body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
 			return true;
 		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException(string message) : base(message) { }
 	}
 
 	public class RangeAttribute : Attribute
