@@ -764,7 +764,7 @@ public class Attack_on_Player : MonoBehaviour {
             check_fire = true;
             enemy.GetComponent<Animation>().Play("Shot_Rifle0");
             transform.LookAt(player.transform);
-            fire_position.transform.LookAt(player.transform);
+            fire_position.LookAt(player.transform);
         }
         if (this.gameObject.name == "Enemy_3" || this.gameObject.name == "Enemy_7" || this.gameObject.name == "Enemy_9")
         {
@@ -773,7 +773,7 @@ public class Attack_on_Player : MonoBehaviour {
                 check_fire = true;
                 enemy.GetComponent<Animation>().Play("Shot_Rifle0");
                 transform.LookAt(player.transform);
-                fire_position.transform.LookAt(player.transform);
+                fire_position.LookAt(player.transform);
             }
         }
     }
@@ -790,7 +790,7 @@ public class Attack_on_Player : MonoBehaviour {
 				check_fire = true;
 				enemy.GetComponent<Animation> ().Play ("Shot_Rifle0");
 				transform.LookAt (player.transform);
-				fire_position.transform.LookAt (player.transform);
+				fire_position.LookAt (player.transform);
 				check_range = true;
 			} else {
 				if (check_range == true) {
@@ -819,7 +819,7 @@ public class Attack_on_Player : MonoBehaviour {
 			check_fire = true;
 			enemy.GetComponent<Animation> ().Play ("Shot_Rifle0");
 			transform.LookAt (player.transform);
-			fire_position.transform.LookAt (player.transform);
+			fire_position.LookAt (player.transform);
 			check_range = true;
 		} else {
 			if (check_range == true) {
@@ -900,7 +900,7 @@ public class Attack_on_Player : MonoBehaviour {
 					enemy.GetComponent<Animation> ().Play ("Shot_Rifle0");
 					GetComponent<Animation> () ["Shot_Rifle0"].weight = 0.7f;
 					transform.LookAt (player.transform);
-					fire_position.transform.LookAt (player.transform);
+					fire_position.LookAt (player.transform);
 					check_range = true;
 				} else {
 					if (get_Alert == false) {
@@ -922,7 +922,7 @@ public class Attack_on_Player : MonoBehaviour {
 				enemy.GetComponent<Animation> ().Play ("Shot_Rifle0");
 				GetComponent<Animation> () ["Shot_Rifle0"].weight = 0.7f;
 				transform.LookAt (player.transform);
-				fire_position.transform.LookAt (player.transform);
+				fire_position.LookAt (player.transform);
 				check_range = true;
 			} else {
 				if (check_range == true) {
@@ -955,13 +955,13 @@ public class Attack_on_Player : MonoBehaviour {
     {
         if (radar_Cam.activeInHierarchy == true)
         {
-            Vector3 screenPos1 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(enemy_target.transform.position);
+            Vector3 screenPos1 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(enemy_target.position);
             GUI.DrawTexture(new Rect(screenPos1.x - enemy_pointer.width / 4.1f, Screen.height - screenPos1.y - enemy_pointer.height / 4.1f,
             enemy_pointer.width * 0.65f, enemy_pointer.height * 0.65f), enemy_pointer);
 
             if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_3")
             {
-                Vector3 screenPos2 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(player_target.transform.position);
+                Vector3 screenPos2 = radar_Cam.GetComponent<Camera>().WorldToScreenPoint(player_target.position);
                 GUI.DrawTexture(new Rect(screenPos2.x - player_pointer.width / 4.3f, Screen.height - screenPos2.y - player_pointer.height / 4.3f,
                     player_pointer.width * 0.65f, player_pointer.height * 0.65f), player_pointer);
             }

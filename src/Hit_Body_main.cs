@@ -59,8 +59,8 @@ public class Hit_Body_main : AS_BulletHiter {
 		    {
 			print ("Tag : " + hit.collider.tag);
 					
-			shot[0].GetComponent<Text>().enabled =true;
-			shot[1].GetComponent<Text>().enabled = true;
+			shot[0].enabled =true;
+			shot[1].enabled = true;
 			shot[0].text =""+ hit.collider.tag+ " Shot";
 			shot[1].text =""+ hit.collider.tag+ " Shot";	
 			test_shot[0].enabled = true;

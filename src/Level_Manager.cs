@@ -136,7 +136,7 @@ public class Level_Manager : MonoBehaviour
 		if (Application.loadedLevelName == "Level_Selection" && Input.GetKeyDown (KeyCode.Escape)) {
 			if (level_num==1 || level_num == 2 || level_num == 3 ||level_num == 4 ||level_num == 5)
 			{
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+			animator.SetInteger ("level_id", 0);
 			Invoke ("back_to_level", 0.01f);
 			audiosource.enabled = true;
 			audiosource.PlayOneShot(woosh_sound);
@@ -210,7 +210,7 @@ public class Level_Manager : MonoBehaviour
 	
 	public void level_1_selected()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 1);
+		animator.SetInteger ("level_id", 1);
 		Main_Cam.SetActive (false);
 		auto_text.GetComponent<mission_Text_typing>().enabled = true;
 		next_btn.SetActive (true);
@@ -218,7 +218,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void level_2_selected()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 2);
+		animator.SetInteger ("level_id", 2);
 		Main_Cam.SetActive (false);
 		
 		if (PlayerPrefs.GetInt ("level_1") == 1) {
@@ -234,7 +234,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void level_3_selected()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 3);
+		animator.SetInteger ("level_id", 3);
 		Main_Cam.SetActive (false);
 		if (PlayerPrefs.GetInt ("level_2") == 2) {
 			next_btn.SetActive (true);
@@ -248,7 +248,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void level_4_selected()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 4);
+		animator.SetInteger ("level_id", 4);
 		Main_Cam.SetActive (false);
 		if (PlayerPrefs.GetInt ("level_3") == 3) {
 			next_btn.SetActive (true);
@@ -262,7 +262,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void level_5_selected()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 5);
+		animator.SetInteger ("level_id", 5);
 		Main_Cam.SetActive (false);
 
 		if (PlayerPrefs.GetInt ("level_4") == 4) {
@@ -279,31 +279,31 @@ public class Level_Manager : MonoBehaviour
 	{ 
 		
 		if (level_num == 1) {
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 6);
+			animator.SetInteger ("level_id", 6);
 			Invoke ("hide_mission_dia", 0.05f);
 			Invoke ("set_true_mainCam", 3.2f);
 			
 		} else if (level_num == 2) {
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 7);
+			animator.SetInteger ("level_id", 7);
 			Invoke ("hide_mission_dia", 0.05f);
 			Invoke ("set_true_mainCam", 3.2f);
 		} else if (level_num == 3) {
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 8); 
+			animator.SetInteger ("level_id", 8); 
 			Invoke ("hide_mission_dia", 0.05f);
 			Invoke ("set_true_mainCam", 3.2f);
 		} else if (level_num == 4) {
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 9);
+			animator.SetInteger ("level_id", 9);
 			Invoke ("hide_mission_dia", 0.05f);
 			Invoke ("set_true_mainCam", 3.2f);
 		} else if (level_num == 5) {
-			animator.GetComponent <Animator> ().SetInteger ("level_id", 10);
+			animator.SetInteger ("level_id", 10);
 			Invoke ("hide_mission_dia", 0.05f);
 			Invoke ("set_true_mainCam", 3.2f);
 		}
 	}
 	public void goto_default_state()
 	{ 
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		Invoke ("back_to_level", 0.01f);
 		audiosource.enabled = true;
 		audiosource.PlayOneShot(woosh_sound);
@@ -312,7 +312,7 @@ public class Level_Manager : MonoBehaviour
 	public void goto_default_then_level_1()
 	{
 		 
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		enemy [0].SetActive (true);
 		enemy [1].SetActive (true);
 		Invoke ("level_1_selected", 0.01f);	
@@ -332,7 +332,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void goto_default_then_level_2()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		enemy [2].SetActive (true);
 		enemy [3].SetActive (true);
 		Invoke ("level_2_selected", 0.01f);	
@@ -353,7 +353,7 @@ public class Level_Manager : MonoBehaviour
 	public void goto_default_then_level_3()
 	{
 
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		enemy [4].SetActive (true);
 		Invoke ("level_3_selected", 0.01f);	
 		Main_Cam.SetActive (false);
@@ -375,7 +375,7 @@ public class Level_Manager : MonoBehaviour
 	public void goto_default_then_level_4()
 	{
 
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		enemy [5].SetActive (true);
 		enemy [6].SetActive (true);
 		Invoke ("level_4_selected", 0.01f);	
@@ -396,7 +396,7 @@ public class Level_Manager : MonoBehaviour
 	}
 	public void goto_default_then_level_5()
 	{
-		animator.GetComponent <Animator> ().SetInteger ("level_id", 0);
+		animator.SetInteger ("level_id", 0);
 		enemy [7].SetActive (true);
 		enemy [8].SetActive (true);
 		Invoke ("level_5_selected", 0.00001f);	

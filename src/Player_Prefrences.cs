@@ -21,10 +21,10 @@ public class Player_Prefrences : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("level_1")==1) {
 			levels_btn [0].image.sprite = skull;
 			inner_image[0].sprite = inner_img;
-			inner_img_btn [0].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [0].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [1].GetComponent<Animator> ().enabled = true;
-			outer_img_btn [1].GetComponent<Animator> ().enabled = true;
+			inner_img_btn [0].enabled = false;
+			outer_img_btn [0].enabled = false;
+			inner_img_btn [1].enabled = true;
+			outer_img_btn [1].enabled = true;
 		}
 		// The checks run in order, so each later finished level turns off earlier highlights and
 		// only the next button stays animated. The level_4 case needs five entries in each
@@ -32,38 +32,38 @@ public class Player_Prefrences : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("level_2")==2) {
 			levels_btn [1].image.sprite = skull;
 			inner_image[1].sprite = inner_img;
-			inner_img_btn [0].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [0].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [1].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [1].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [2].GetComponent<Animator> ().enabled = true;
-			outer_img_btn [2].GetComponent<Animator> ().enabled = true;
+			inner_img_btn [0].enabled = false;
+			outer_img_btn [0].enabled = false;
+			inner_img_btn [1].enabled = false;
+			outer_img_btn [1].enabled = false;
+			inner_img_btn [2].enabled = true;
+			outer_img_btn [2].enabled = true;
 		}
 		if (PlayerPrefs.GetInt ("level_3")==3) {
 			levels_btn [2].image.sprite = skull;
 			inner_image[2].sprite = inner_img;
-			inner_img_btn [0].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [0].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [1].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [1].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [2].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [2].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [3].GetComponent<Animator> ().enabled = true;
-			outer_img_btn [3].GetComponent<Animator> ().enabled = true;
+			inner_img_btn [0].enabled = false;
+			outer_img_btn [0].enabled = false;
+			inner_img_btn [1].enabled = false;
+			outer_img_btn [1].enabled = false;
+			inner_img_btn [2].enabled = false;
+			outer_img_btn [2].enabled = false;
+			inner_img_btn [3].enabled = true;
+			outer_img_btn [3].enabled = true;
 		}
 		if (PlayerPrefs.GetInt ("level_4")==4) {
 			levels_btn [3].image.sprite = skull;
 			inner_image[3].sprite = inner_img;
-			inner_img_btn [0].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [0].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [1].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [1].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [2].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [2].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [3].GetComponent<Animator> ().enabled = false;
-			outer_img_btn [3].GetComponent<Animator> ().enabled = false;
-			inner_img_btn [4].GetComponent<Animator> ().enabled = true;
-			outer_img_btn [4].GetComponent<Animator> ().enabled = true;
+			inner_img_btn [0].enabled = false;
+			outer_img_btn [0].enabled = false;
+			inner_img_btn [1].enabled = false;
+			outer_img_btn [1].enabled = false;
+			inner_img_btn [2].enabled = false;
+			outer_img_btn [2].enabled = false;
+			inner_img_btn [3].enabled = false;
+			outer_img_btn [3].enabled = false;
+			inner_img_btn [4].enabled = true;
+			outer_img_btn [4].enabled = true;
 		}
 	}
 	void Update()

@@ -87,7 +87,7 @@ public class play_pause_Game : MonoBehaviour {
 
         // Enabled after the music loop, so the click still plays if this source was among those
         // switched off.
-        audiosource.GetComponent<AudioSource>().enabled = true;
+        audiosource.enabled = true;
         audiosource.PlayOneShot(onclick_sound);
         hide_crosshair = true;
         health_paused = true;
