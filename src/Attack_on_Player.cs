@@ -224,10 +224,9 @@ public class Attack_on_Player : MonoBehaviour {
 			// this code will be run on level 3
 			if (Application.loadedLevelName == "Scene_3") 
 			{
-				Vector3 direction = transform.TransformDirection (Vector3.forward) * 100;
-				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
-				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
-				if (hitted) 
+				Vector3 forward = transform.TransformDirection (Vector3.forward) * 100;
+				Debug.DrawRay (bullet_clone.transform.position, forward, Color.green);
+				if (Physics.Raycast (bullet_clone.transform.position, forward, out hit, 80f)) 
 				{
 					if (hit.collider.tag == "Heli" || hit.collider.tag == "Player") 
 					{
@@ -235,7 +234,7 @@ public class Attack_on_Player : MonoBehaviour {
 						Player_Health.check_health = Player_Health.check_health - 0.02f;
 						health_bar [0].fillAmount = Player_Health.check_health;
 						health_bar [1].fillAmount = Player_Health.check_health;
-						health_percent = (Player_Health.check_health * 1f) * 100f;
+						health_percent = Player_Health.check_health * 100f;
 						audiosource.PlayOneShot (bullet_hit_player);// to play hitting sound
 
 						health_percent = (int)health_percent;
@@ -285,17 +284,16 @@ public class Attack_on_Player : MonoBehaviour {
 
 			// this code will be run on level 4
 			else if (Application.loadedLevelName == "Scene_4") {
-				Vector3 direction = transform.TransformDirection (Vector3.forward) * 50;
-				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
-				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
-				if (hitted) {
+				Vector3 forward = transform.TransformDirection (Vector3.forward) * 50;
+				Debug.DrawRay (bullet_clone.transform.position, forward, Color.green);
+				if (Physics.Raycast (bullet_clone.transform.position, forward, out hit, 80f)) {
 					if (hit.collider.tag == "Heli" || hit.collider.tag == "Player") {
 						
 						Player_Health.check_health = Player_Health.check_health - 0.05f;
 						health_bar [0].fillAmount = Player_Health.check_health;
 						health_bar [1].fillAmount = Player_Health.check_health;
 						audiosource.PlayOneShot (bullet_hit_player);// to play hitting sound
-						health_percent = (Player_Health.check_health * 1f) * 100f;
+						health_percent = Player_Health.check_health * 100f;
 						health_percent = (int)health_percent;
 
 						if (health_percent == 98) {
@@ -343,17 +341,16 @@ public class Attack_on_Player : MonoBehaviour {
 
 			// this code will be run on level 5
 			else if (Application.loadedLevelName == "Scene_5") {
-				Vector3 direction = transform.TransformDirection (Vector3.forward) * 50;
-				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
-				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
-				if (hitted) {
+				Vector3 forward = transform.TransformDirection (Vector3.forward) * 50;
+				Debug.DrawRay (bullet_clone.transform.position, forward, Color.green);
+				if (Physics.Raycast (bullet_clone.transform.position, forward, out hit, 80f)) {
 					if (hit.collider.tag == "Heli" || hit.collider.tag == "Player") {
 						
 						Player_Health.check_health = Player_Health.check_health - 0.04f;
 						health_bar [0].fillAmount = Player_Health.check_health;
 						health_bar [1].fillAmount = Player_Health.check_health;
 						audiosource.PlayOneShot (bullet_hit_player);// to play hitting sound
-						health_percent = (Player_Health.check_health * 1f) * 100f;
+						health_percent = Player_Health.check_health * 100f;
 						health_percent = (int)health_percent;
 
 						if (health_percent == 98) {
@@ -400,17 +397,15 @@ public class Attack_on_Player : MonoBehaviour {
 			}
 			else 
 			{
-				Vector3 direction = transform.TransformDirection (Vector3.forward) * 100;
-				Debug.DrawRay (bullet_clone.transform.position, direction, Color.green);
-				bool hitted = Physics.Raycast (bullet_clone.transform.position, direction, out hit, 80f);
-
-				if (hitted) { // this executes when bullet hits on heli or player
+				Vector3 forward = transform.TransformDirection (Vector3.forward) * 100;
+				Debug.DrawRay (bullet_clone.transform.position, forward, Color.green);
+				if (Physics.Raycast (bullet_clone.transform.position, forward, out hit, 80f)) { // this executes when bullet hits on heli or player
 					if (hit.collider.tag == "Heli" || hit.collider.tag == "Player") {
 						
 						Player_Health.check_health = Player_Health.check_health - 0.009f;
 						health_bar [0].fillAmount = Player_Health.check_health;
 						health_bar [1].fillAmount = Player_Health.check_health;
-						health_percent = (Player_Health.check_health * 1f) * 100f;
+						health_percent = Player_Health.check_health * 100f;
 						print ("random:" + bullet_hitted_heli);
 						if (Application.loadedLevelName == "Scene_2" || Application.loadedLevelName == "Scene_4") {
 							audiosource.PlayOneShot (bullet_hit_player);// to play hitting sound

@@ -50,8 +50,7 @@ public class HeliAttackPlayer : MonoBehaviour {
 			muzzle[0].SetActive(true);
 			muzzle[1].SetActive(true);
 			t = Time.time;
-			Vector3 fwd = direction*10;
-			Debug.DrawRay(bullet_clone.transform.position,fwd, Color.green);
+			Debug.DrawRay(bullet_clone.transform.position,direction*10, Color.green);
 			Debug.DrawRay(bullet_clone1.transform.position,direction1*10, Color.green);
 			
 			if (Physics.Raycast(bullet_clone.transform.position,direction, out hit, 100))
@@ -62,7 +61,7 @@ public class HeliAttackPlayer : MonoBehaviour {
 					health_bar[0].fillAmount = Player_Health.check_health;
 					health_bar[1].fillAmount = Player_Health.check_health;
 					audiosource.PlayOneShot(bullet_hit_player);
-					health_percent = (Player_Health.check_health *1f)*100f;
+					health_percent = Player_Health.check_health*100f;
 					health_percent = (int)health_percent; 
 					if(health_percent <=98)
 					{

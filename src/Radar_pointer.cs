@@ -13,7 +13,6 @@ public class Radar_pointer : MonoBehaviour {
 	public GameObject radarPrefab ;
 	public float switch_distance;
 	public Transform help_transform;
-	GameObject k;
 	float speed =1.0f;
 	void Start()
 	{
@@ -52,11 +51,9 @@ public class Radar_pointer : MonoBehaviour {
 		// pairing.
 		foreach (GameObject go in track_objects) {
 			
-			k = (GameObject)Instantiate(radarPrefab, go.transform.position, Quaternion.identity);
-			Radar_objects.Add (k);
+			Radar_objects.Add ((GameObject)Instantiate(radarPrefab, go.transform.position, Quaternion.identity));
 
-			GameObject k1 = (GameObject)Instantiate(radarPrefab, go.transform.position, Quaternion.identity);
-			borderObject.Add (k1);
+			borderObject.Add ((GameObject)Instantiate(radarPrefab, go.transform.position, Quaternion.identity));
 
 		}
 	}
