@@ -20,7 +20,7 @@ public class FollowTransformUI : MonoBehaviour {
 	void Start () {
 		 transform.position = targetTransform.position;
 		// Each axis becomes 1 if positive, else 0; e.g. (0.5, 0, -2) becomes (1, 0, 0).
-		positionCopyVector = ClampTo01 (positionCopyVector);
+		positionCopyVector = ToPattern (positionCopyVector);
 	}
 
 
@@ -28,7 +28,7 @@ public class FollowTransformUI : MonoBehaviour {
 
 		// Eases toward the target on masked axes and holds the rest; at 60 fps each frame covers
 		// about a sixth of the gap.
-		transform.position = Vector3.Lerp (transform.position, patterniozedPosition(targetTransform.position,transform.position,positionCopyVector), Time.deltaTime*10);
+		transform.position = Vector3.Lerp (transform.position, patternizedPosition(targetTransform.position,transform.position,positionCopyVector), Time.deltaTime*10);
 		
 		currentAngle = Quaternion.Angle (transform.rotation, targetTransform.rotation);
 	
@@ -38,7 +38,7 @@ public class FollowTransformUI : MonoBehaviour {
 
 	}
 
-	Vector3 ClampTo01 (Vector3 vec3) {
+	Vector3 ToPattern (Vector3 vec3) {
 		vec3.x = vec3.x > 0 ? 1 : 0;
 		vec3.y = vec3.y > 0 ? 1 : 0;
 		vec3.z = vec3.z > 0 ? 1 : 0;
@@ -49,7 +49,7 @@ public class FollowTransformUI : MonoBehaviour {
 	/// <summary>
 	/// Per axis, takes vec1 where pattern is 1 and vec2 where it is 0.
 	/// </summary>
-	Vector3 patterniozedPosition (Vector3 vec1, Vector3 vec2, Vector3 pattern) {
+	Vector3 patternizedPosition (Vector3 vec1, Vector3 vec2, Vector3 pattern) {
 		Vector3 p1 = new Vector3 (vec1.x * pattern.x, vec1.y * pattern.y, vec1.z * pattern.z);
 		Vector3 p2 = new Vector3 (vec2.x * (1 - pattern.x), vec2.y * (1 - pattern.y), vec2.z * (1 - pattern.z));
 		return p1 + p2;

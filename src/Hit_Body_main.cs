@@ -7,7 +7,7 @@ public class Hit_Body_main : AS_BulletHiter {
 	public Text[] shot;
 	public Animator[] test_shot;
 	public GameObject Game_score;
-	private Game_UI obj1;
+	private Game_UI game_UI;
 	public static int number_of_shoot=0,destroyed_jeep,num_of_gunship;
 	public Animator heli_rotation;
 	
@@ -25,27 +25,27 @@ public class Hit_Body_main : AS_BulletHiter {
 		destroyed_jeep =0;
 		num_of_gunship =0;
 		if (Application.loadedLevelName == "Scene_1") {
-						obj1 = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
+						game_UI = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
 						audiosource = source_object.GetComponent<AudioSource>();
 			
 				}
 		if (Application.loadedLevelName == "Scene_2") {
-						obj1 = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
+						game_UI = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
 						audiosource = source_object.GetComponent<AudioSource>();
 			
 				}
 		if (Application.loadedLevelName == "Scene_3") {
-						obj1 = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
+						game_UI = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
 						audiosource = source_object.GetComponent<AudioSource>();
 			
 				}
 		if (Application.loadedLevelName == "Scene_4") {
-			obj1 = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
+			game_UI = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
 			audiosource = source_object.GetComponent<AudioSource>();
 			
 		}
 		if (Application.loadedLevelName == "Scene_5") {
-			obj1 = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
+			game_UI = GameObject.Find ("UI_manager").GetComponent<Game_UI> ();
 			audiosource = source_object.GetComponent<AudioSource>();
 			
 		}
@@ -72,7 +72,7 @@ public class Hit_Body_main : AS_BulletHiter {
 						if(RootObject.GetComponent<Enemy_Status>())
 						{
 							RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
-							obj1.Score();
+							game_UI.Score();
 							audiosource.PlayOneShot(hitVoice_head);
 							
 						    PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+200);
@@ -93,7 +93,7 @@ public class Hit_Body_main : AS_BulletHiter {
 					if(RootObject.GetComponent<Enemy_Status>())
 					{
 						RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
-						obj1.Score();
+						game_UI.Score();
 						audiosource.PlayOneShot(hitVoice_head);
 						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+100);
 					}
@@ -110,8 +110,8 @@ public class Hit_Body_main : AS_BulletHiter {
 						
 						RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
 														
-						obj1.jeep_distroy_view();					
-						obj1.Score();
+						game_UI.jeep_distroy_view();					
+						game_UI.Score();
 						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+500);
 					}
 				}
@@ -126,8 +126,8 @@ public class Hit_Body_main : AS_BulletHiter {
 					{
 						RootObject.GetComponent<Enemy_Status>().ApplyDamage(bullet.Damage,bullet.transform.forward * bullet.HitForce);
 
-						obj1.heli_coming();
-						obj1.Score();
+						game_UI.heli_coming();
+						game_UI.Score();
 						PlayerPrefs.SetInt("Total_points1",PlayerPrefs.GetInt("Total_points1")+1000);
 						if(Application.loadedLevelName=="Scene_2")
 						{
@@ -144,7 +144,7 @@ public class Hit_Body_main : AS_BulletHiter {
 				
 				RootObject.GetComponent<Enemy_Status> ().ApplyDamage (bullet.Damage, bullet.transform.forward * bullet.HitForce);
 
-				obj1.Score ();
+				game_UI.Score ();
 				PlayerPrefs.SetInt ("Total_points1", PlayerPrefs.GetInt ("Total_points1") + 1000);
 			}
 		  }
